@@ -1,0 +1,85 @@
+using UnityEngine;
+using System.Collections;
+using System;
+[Serializable]
+public class BonnieFire : Photon.MonoBehaviour
+{
+	
+	public GameObject weaponAnim;
+	public AudioClip soundFire;
+	
+	public GameObject netAnim;
+    public int damage = (int)50f;
+    public RaycastHit hit;
+    public int shooterID = 5;
+    public GameObject hitm;
+    public void BonnyFire()
+    {
+        Vector3 fwd = gameObject.transform.TransformDirection(new Vector3(0f, 0f, 2f));
+        RaycastHit hit = new RaycastHit();
+        float distanceOfRay = 2f;
+        var source = this.transform.position;
+        if (Physics.Raycast(this.transform.position, fwd, out hit, distanceOfRay))
+        {
+            var position = hit.point;
+            var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
+
+            if (hit.transform.tag == "Player")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, 5);
+				StartCoroutine (hitmarker ());
+
+
+            }
+            if (hit.transform.tag == "Chica")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, 5);
+				StartCoroutine (hitmarker ());
+
+
+            }
+            if (hit.collider.tag == "Freddy")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, 5);
+				StartCoroutine (hitmarker ());
+
+
+            }
+            if (hit.transform.tag == "Foxy")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, 5);
+				StartCoroutine (hitmarker ());
+
+            }
+        }
+		if(GetComponent(typeof(AudioSource)) as AudioSource)
+		{
+			GetComponent<AudioSource>().clip = soundFire;
+			GetComponent<AudioSource>().Play();
+		}
+		
+		
+		weaponAnim.GetComponent<Animation>().Rewind("HitAnim");
+		weaponAnim.GetComponent<Animation>().Play("HitAnim");
+        photonView.RPC("playNetworkAnim2", PhotonTargets.Others);
+
+
+    }
+    [RPC]
+    public void playNetworkAnim2()
+    {
+        netAnim.GetComponent<Animation>().Play("bonswing");
+
+
+    }
+    public IEnumerator hitmarker()
+    {
+        hitm.active = true;
+        yield return new WaitForSeconds(.2f);
+        hitm.active = false;
+    }
+}

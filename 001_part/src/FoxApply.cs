@@ -1,0 +1,86 @@
+using UnityEngine;
+using System.Collections;
+using System;
+[Serializable]
+public class FoxApply : Photon.MonoBehaviour
+{
+	
+	public GameObject weaponAnim;
+	public GameObject netAnim;
+	public AudioClip soundFire;
+
+    public int damage = (int)50f;
+    public RaycastHit hit;
+    public int shooterID = 3;
+    public GameObject hitm;
+    public void FoxyFire()
+    {
+        Vector3 fwd = gameObject.transform.TransformDirection(new Vector3(0f, 0f, 2f));
+        RaycastHit hit = new RaycastHit();
+        float distanceOfRay = 300f;
+        var source = this.transform.position;
+        if (Physics.Raycast(this.transform.position, fwd, out hit, distanceOfRay))
+        {
+            var position = hit.point;
+            var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
+
+            if (hit.transform.tag == "Player")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, 3);
+				StartCoroutine (hitmarker ());
+
+
+            }
+            if (hit.transform.tag == "Chica")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, 3);
+				StartCoroutine (hitmarker ());
+
+
+            }
+            if (hit.collider.tag == "Bonnie")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, 3);
+				StartCoroutine (hitmarker ());
+
+
+
+            }
+            if (hit.transform.tag == "Freddy")
+            {
+                PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
+                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, 3);
+				StartCoroutine (hitmarker ());
+
+            }
+        }
+		if(GetComponent(typeof(AudioSource)) as AudioSource)
+		{
+			GetComponent<AudioSource>().clip = soundFire;
+			GetComponent<AudioSource>().Play();
+		}
+		
+		
+		weaponAnim.GetComponent<Animation>().Rewind("HitAnim");
+		weaponAnim.GetComponent<Animation>().Play("HitAnim");
+        photonView.RPC("playNetworkAnim3", PhotonTargets.Others);
+
+
+    }
+    [RPC]
+    public void playNetworkAnim3()
+    {
+        netAnim.GetComponent<Animation>().Play("foxswing");
+
+
+    }
+    public IEnumerator hitmarker()
+    {
+        hitm.active = true;
+        yield return new WaitForSeconds(.2f);
+        hitm.active = false;
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+using System;
+[Serializable]
+public class FreddyHealth : Photon.MonoBehaviour
+{
+    public int freddyhealth = 100; 
+    public Transform FreddySpot;
+    public Texture redWindow;
+    public GUIStyle style;
+    private float hitEffectTime;
+    [RPC]
+    public void ApplyFreddyDamage (int damage, int shooterID) 
+    {  
+
+        freddyhealth -= damage;
+
+
+        hitEffectTime = 1f;
+        if(freddyhealth <= 0){
+            if (shooterID == 5){
+                GameObject.Find("Score").SendMessage("BonnieScore");
+            }
+            if (shooterID == 2){
+                GameObject.Find("Score").SendMessage("ChicaScore");
+            }
+            if (shooterID == 3){
+                GameObject.Find("Score").SendMessage("FoxyScore");
+            }
+            if (shooterID == 4){
+                GameObject.Find("Score").SendMessage("PlayerScore");
+            }
+
+            FreddyDie();
+        }
+    }
+    [RPC]
+    public void GiveFreddyHealth(int health){
+
+        freddyhealth += health;
+    }
+    public void FreddyDie ()
+    {
+        if (photonView.isMine && gameObject.tag == "Freddy")
+        {
+            GameObject.Find("Score").SendMessage("FreddyDeath");
+            PhotonNetwork.Instantiate("FREDDYDEAD", FreddySpot.transform.position, FreddySpot.transform.rotation, 0);
+            PhotonNetwork.Destroy(gameObject);
+        }
+    }
+    public void OnGUI  ()
+    {
+        if (gameObject.tag == "Freddy")
+        {
+            hitEffectTime -= Time.deltaTime;
+            if(hitEffectTime <= 0)
+
+            {}
+
+            else
+                GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), redWindow);
+        }
+
+    }
+    public void Update ()
+    {
+        GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
+    }
+}

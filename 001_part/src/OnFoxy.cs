@@ -1,0 +1,22 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Turns on movement, Foxy shooting and Foxy health from this object or a parent; a missing one
+/// throws.
+/// </summary>
+[Serializable]
+public class OnFoxy : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((FoxyShoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(FoxyShoot)), typeof(FoxyShoot))).enabled = true;
+        ((FoxyHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(FoxyHealth)), typeof(FoxyHealth))).enabled = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Wait : MonoBehaviour
+{
+    public virtual void Main()
+    {
+        new WaitForSeconds((float)3);
+        // Sends this client to the scene named "online".
+        Application.LoadLevel("online");
+    }
+}
