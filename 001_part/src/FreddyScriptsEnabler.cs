@@ -11,7 +11,7 @@ public class FreddyScriptsEnabler : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((PlayerMovement)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerMovement)), typeof(PlayerMovement))).enabled = true;
         ((Freddyshoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(Freddyshoot)), typeof(Freddyshoot))).enabled = true;
         ((FreddyHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(FreddyHealth)), typeof(FreddyHealth))).enabled = true;
     }

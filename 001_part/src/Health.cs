@@ -1,7 +1,7 @@
 public class Health : UnityEngine.MonoBehaviour {
   public UnityEngine.GUISkin guiSkin;
   public UnityEngine.Texture2D blackTexture;
-  public PlayerHealth playerHealth;
+  public PlayerDamage3 playerHealth;
   public UnityEngine.Texture redWindow;
   private bool dead;
   public UnityEngine.Texture deadTexture;
@@ -9,7 +9,7 @@ public class Health : UnityEngine.MonoBehaviour {
   private float menuTime;
   public float healthPoints;
   public void Start() {
-    this.playerHealth = ((PlayerHealth)(this.GetComponent(typeof(PlayerHealth))));
+    this.playerHealth = ((PlayerDamage3)(this.GetComponent(typeof(PlayerDamage3))));
   }
   public void Update() {
     // Clamps health to 0..100 every frame, so overkill shows 0 and extra healing stops at 100.

@@ -5,7 +5,7 @@ public class MusicBoxTrigger : MonoBehaviour
 	public GameObject musicbox;
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider otherObj)
 	{
-		Functionality func = (Functionality)GameObject.Find("_MasterManagement").GetComponent(typeof(Functionality));
+		Functionality3 func = (Functionality3)GameObject.Find("_MasterManagement").GetComponent(typeof(Functionality3));
 		// Only the Player tag counts; VentError is set 1.5 seconds after the clip starts.
 		if (otherObj.gameObject.tag == "Player")
 		{

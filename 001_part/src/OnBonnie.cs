@@ -11,7 +11,7 @@ public class OnBonnie : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((PlayerMovement)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerMovement)), typeof(PlayerMovement))).enabled = true;
         ((Bonnieshoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(Bonnieshoot)), typeof(Bonnieshoot))).enabled = true;
         ((BonnyHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(BonnyHealth)), typeof(BonnyHealth))).enabled = true;
     }

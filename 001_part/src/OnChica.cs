@@ -11,7 +11,7 @@ public class OnChica : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((PlayerMovement)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerMovement)), typeof(PlayerMovement))).enabled = true;
         ((Chicashoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(Chicashoot)), typeof(Chicashoot))).enabled = true;
         ((ChicaHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(ChicaHealth)), typeof(ChicaHealth))).enabled = true;
     }

@@ -11,7 +11,7 @@ public class OnFoxy : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((PlayerMovement)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerMovement)), typeof(PlayerMovement))).enabled = true;
         ((FoxyShoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(FoxyShoot)), typeof(FoxyShoot))).enabled = true;
         ((FoxyHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(FoxyHealth)), typeof(FoxyHealth))).enabled = true;
     }

@@ -11,7 +11,7 @@ public class OnPlayer : MonoBehaviour
 {
     public virtual void Start()
     {
-        ((PlayerController2)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerController2)), typeof(PlayerController2))).enabled = true;
+        ((PlayerMovement)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(PlayerMovement)), typeof(PlayerMovement))).enabled = true;
         ((Shoot)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(Shoot)), typeof(Shoot))).enabled = true;
         ((OnlineHealth)RuntimeServices.Coerce(gameObject.GetComponentInParent(typeof(OnlineHealth)), typeof(OnlineHealth))).enabled = true;
     }

@@ -1,17 +1,17 @@
 using UnityEngine;
 using System.Collections;
 
-// Demonstrates delaying activate teleport within a gameObject named tele0.
+// Demonstrates delaying activate teleport: switches on the CustomTeleporter object.
 [System.Serializable]
 public class enableteleport : MonoBehaviour {
 	public GameObject  CustomTeleporter ;
 	
 	/// <summary>
-	/// Needs a scene object named tele0 once the two-second wait ends.
+	/// Switches CustomTeleporter on once the two-second wait ends.
 	/// </summary>
 	public virtual IEnumerator Main (){
 		// Wait for 2 seconds.
 		yield return new WaitForSeconds (2);
-		( (object)GameObject.Find( "tele0" ).GetComponent( typeof( GameObject ) ) as GameObject ).active = true;
+		CustomTeleporter.active = true;
 	}
 }

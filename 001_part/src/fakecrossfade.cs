@@ -30,7 +30,7 @@ public class fakecrossfade : MonoBehaviour
         inProgress = true;
 		swap = !swap;
         // The two cameras swap arguments on every fade, so the direction alternates.
-        yield return StartCoroutine(screenswipe2.use.CrossFade(!swap ? camera2 : camera1, !swap ? camera1 : camera2, fadeTime));
+        yield return StartCoroutine(ScreenWipe.use.CrossFade(!swap ? camera2 : camera1, !swap ? camera1 : camera2, fadeTime));
 
         inProgress = false;
     }

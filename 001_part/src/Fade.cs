@@ -1,0 +1,2 @@
+// The direction AudioFader fades in.
+public enum Fade {In, Out}
