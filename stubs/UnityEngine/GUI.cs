@@ -43,7 +43,9 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static GUISkin skin = new GUISkin();
+        static GUISkin current = new GUISkin();
+        /// <summary>Setting null gives back the default skin, as in Unity.</summary>
+        public static GUISkin skin { get => current; set => current = value ?? new GUISkin(); }
         public static Color color = Color.white;
         public static int depth;
 
