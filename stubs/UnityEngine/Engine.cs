@@ -95,19 +95,19 @@ namespace UnityEngine
             Time.fixedDeltaTime = dt;
             Time.time += dt;
             foreach (MonoBehaviour b in Live())
-                if (b.enabled && !b.started)
+                if (Ready(b) && !b.started)
                 {
                     b.started = true;
                     Call(b, "Start", null, false);
                     Call(b, "Main", null, false);
                 }
-            foreach (MonoBehaviour b in Live()) if (b.enabled && b.started) Call(b, "FixedUpdate", null, false);
+            foreach (MonoBehaviour b in Live()) if (Ready(b) && b.started) Call(b, "FixedUpdate", null, false);
             foreach (Rigidbody r in Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToArray())
                 r.transform.position += r.velocity * dt;
             Triggers();
             if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
                 Send(hit.collider.gameObject, "OnMouseDown", null, false, false);
-            foreach (MonoBehaviour b in Live()) if (b.enabled && b.started) Call(b, "Update", null, false);
+            foreach (MonoBehaviour b in Live()) if (Ready(b) && b.started) Call(b, "Update", null, false);
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (c.done || c.stopped || c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) continue;
@@ -120,8 +120,9 @@ namespace UnityEngine
                 if (i.target && i.target.gameObject.activeInHierarchy) Call(i.target, i.method, null, false);
             }
             drawn.Clear();
+            GUI.clickUsed = false;
             foreach (MonoBehaviour b in Live())
-                if (b.enabled)
+                if (Ready(b))
                 {
                     GUILayout.Begin();
                     Call(b, "OnGUI", null, false);
@@ -134,6 +135,9 @@ namespace UnityEngine
 
         static MonoBehaviour[] Live() =>
             objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed).ToArray();
+
+        /// <summary>Still enabled, alive and active when its turn comes in the frame.</summary>
+        static bool Ready(MonoBehaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 
         internal static void Awake(MonoBehaviour b)
         {

@@ -52,8 +52,14 @@ namespace UnityEngine
         internal static void Record(string kind, Rect rect, string text, Texture texture) =>
             Engine.drawn.Add(new Drawn { kind = kind, rect = rect, text = text, texture = texture, color = color, angle = GUIUtility.angle });
 
-        internal static bool Clicked(Rect rect) =>
-            Input.GetMouseButtonDown(0) && rect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        internal static bool clickUsed;
+
+        /// <summary>The first button under this frame's mouse press takes the click, as Unity's uses the event.</summary>
+        internal static bool Clicked(Rect rect)
+        {
+            if (clickUsed || !Input.GetMouseButtonDown(0) || !rect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) return false;
+            return clickUsed = true;
+        }
 
         public static bool Button(Rect position, string text) => Button(position, text, skin.button);
         public static bool Button(Rect position, Texture image) => Button(position, image, skin.button);
