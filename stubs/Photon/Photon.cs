@@ -14,7 +14,7 @@ namespace Photon
     }
 }
 
-public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffered }
+public enum PhotonTargets { All, Others, AllBuffered }
 
 public class PhotonView : Photon.MonoBehaviour
 {

@@ -29,7 +29,6 @@ namespace UnityEngine
         public static readonly List<string> logs = new List<string>();
 
         public static void Log(object message) => Write(Convert.ToString(message));
-        public static void LogWarning(object message) => Write("Warning: " + message);
         public static void LogError(object message) => Write("Error: " + message);
         public static void LogException(Exception exception) => Write("Error: " + exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace?.Split('\n')[0]);
 

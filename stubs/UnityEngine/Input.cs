@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-    public enum KeyCode { None, Space, Return, Escape, M, F }
+    public enum KeyCode { None }
 
     public struct Touch
     {

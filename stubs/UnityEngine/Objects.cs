@@ -29,10 +29,6 @@ namespace UnityEngine
 
         internal Object CloneRaw() => (Object)MemberwiseClone();
 
-        public static Object Instantiate(Object original) =>
-            Instantiate(original, original is GameObject g ? g.transform.position : ((Component)original).transform.position,
-                original is GameObject h ? h.transform.rotation : ((Component)original).transform.rotation);
-
         /// <summary>
         /// Copies the GameObject (or the component's GameObject) with its children, components and
         /// field values; references inside the copied tree point at the copies. Awake runs at once.
@@ -79,7 +75,6 @@ namespace UnityEngine
         }
 
         public static void Destroy(Object obj) { if (obj) Engine.pendingDestroy.Add(obj); }
-        public static void Destroy(Object obj, float t) => Destroy(obj);
         public static void DestroyObject(Object obj) => Destroy(obj);
         public static void DontDestroyOnLoad(Object target)
         {
@@ -159,7 +154,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 
     public class Component : Object
@@ -206,8 +200,6 @@ namespace UnityEngine
                 value?.children.Add(this);
             }
         }
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
