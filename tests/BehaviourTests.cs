@@ -5,8 +5,6 @@ using Xunit;
 
 public class BehaviourTests : EngineTest
 {
-    static void Set(object o, string field, object value) => o.GetType().GetField(field).SetValue(o, value);
-
     [Fact]
     public void ChicaTurnsAndWalksTowardThePlayerAndDisableChicaPausesHerFor90Seconds()
     {

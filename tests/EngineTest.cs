@@ -10,6 +10,8 @@ public abstract class EngineTest
 {
     protected EngineTest() => Engine.Reset();
 
+    protected static void Set(object o, string field, object value) => o.GetType().GetField(field).SetValue(o, value);
+
     protected static GameObject Box(string name, Vector3 position, Vector3 size, string tag = "Untagged", bool trigger = false)
     {
         GameObject g = new GameObject(name) { tag = tag };

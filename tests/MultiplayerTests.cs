@@ -7,7 +7,8 @@ using Xunit;
 public class MultiplayerTests : EngineTest
 {
     static object Get(object o, string field) => o.GetType().GetField(field).GetValue(o);
-    static void Set(object o, string field, object value) => o.GetType().GetField(field)?.SetValue(o, value);
+    /// <summary>Sets the field where this handler or health class has one.</summary>
+    static void SetIfPresent(object o, string field, object value) => o.GetType().GetField(field)?.SetValue(o, value);
 
     static ScoreManager ScoreScene()
     {
@@ -23,8 +24,8 @@ public class MultiplayerTests : EngineTest
         g.AddComponent<AudioSource>();
         Component h = g.AddComponent(health);
         foreach (string spot in new[] { "mySpawnSpot", "chicaspot", "FoxSpot", "FreddySpot", "Spot" })
-            Set(h, spot, new GameObject("Spot").transform);
-        Set(h, "redWindow", new Texture("red"));
+            SetIfPresent(h, spot, new GameObject("Spot").transform);
+        SetIfPresent(h, "redWindow", new Texture("red"));
         return h;
     }
 
@@ -35,12 +36,12 @@ public class MultiplayerTests : EngineTest
         g.AddComponent<PhotonView>();
         g.AddComponent<AudioSource>();
         Component c = g.AddComponent(handler);
-        Set(c, "weaponAnim", new GameObject("Weapon"));
+        SetIfPresent(c, "weaponAnim", new GameObject("Weapon"));
         ((GameObject)Get(c, "weaponAnim")).AddComponent<Animation>();
-        Set(c, "hitm", new GameObject("Hitmarker") { active = false });
-        Set(c, "soundFire", new AudioClip("fire"));
-        Set(c, "part", new GameObject("Spark"));
-        Set(c, "barrelend", g.transform);
+        SetIfPresent(c, "hitm", new GameObject("Hitmarker") { active = false });
+        SetIfPresent(c, "soundFire", new AudioClip("fire"));
+        SetIfPresent(c, "part", new GameObject("Spark"));
+        SetIfPresent(c, "barrelend", g.transform);
         return c;
     }
 
@@ -63,7 +64,7 @@ public class MultiplayerTests : EngineTest
         GameObject guard = Engine.Objects.Last(g => g.name == "Guard");
         Assert.Equal(new Vector3(3, 0, 3), guard.transform.position);
         Assert.False(spawner.cam.enabled);
-        Assert.Empty(Engine.drawn.Where(d => d.kind == "Button"));
+        Assert.DoesNotContain(Engine.drawn, d => d.kind == "Button");
 
         UnityEngine.Object.Destroy(guard);
         Run(0.04f, 0.02f);
@@ -216,7 +217,7 @@ public class MultiplayerTests : EngineTest
         // The other clients' copy of the shooter plays the swing.
         GameObject swing = new GameObject("NetModel");
         swing.AddComponent<Animation>();
-        Set(shooter, "netAnim", swing);
+        SetIfPresent(shooter, "netAnim", swing);
         shooter.SendMessage(rpc);
         Assert.Equal(swingName, swing.GetComponent<Animation>().playing);
     }

@@ -6,8 +6,6 @@ using Xunit;
 
 public class ScreenTests : EngineTest
 {
-    static void Set(object o, string field, object value) => o.GetType().GetField(field).SetValue(o, value);
-
     class Listener : MonoBehaviour
     {
         public List<Notification> heard = new List<Notification>();
