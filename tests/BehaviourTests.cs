@@ -229,7 +229,7 @@ public class BehaviourTests : EngineTest
         simplejump jump = new GameObject("Jumper").AddComponent<simplejump>();
         Assert.NotNull(jump.GetComponent<Rigidbody>());
         ClickGui(1700, 1000);
-        Assert.Equal(0.02f, jump.transform.position.y, 4);
+        Assert.Equal(1, jump.transform.position.y, 4);
 
         Renderer lamp = new GameObject("Lamp").AddComponent<Renderer>();
         lamp.gameObject.AddComponent<myflashing>();
@@ -246,11 +246,13 @@ public class BehaviourTests : EngineTest
         Rigidbody runner = new GameObject("Runner").AddComponent<Rigidbody>();
         PlayerMovement move = runner.gameObject.AddComponent<PlayerMovement>();
         Assert.True(runner.freezeRotation);
-        Run(1);
+        Engine.Step(0.1f);
+        Assert.True(runner.velocity == new Vector3(0.8f, 0, 0.8f));
+        Run(0.9f);
         Assert.Equal(-9, back.transform.position.z, 1);
         Assert.True(runner.transform.position.z > 0 && runner.transform.position.x > 0);
         Run(20);
-        Assert.InRange(runner.velocity.magnitude, move.maxSpeed, move.maxSpeed + 0.2f);
+        Assert.InRange(runner.velocity.magnitude, move.maxSpeed, move.maxSpeed + move.force * 0.1f * 1.5f);
     }
 
     [Fact]

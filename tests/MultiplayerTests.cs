@@ -240,11 +240,13 @@ public class MultiplayerTests : EngineTest
         mine.GetComponent<PhotonView>().RPC(rpc, PhotonTargets.AllBuffered, 40, shooter);
         Assert.Equal(60, Get(mine, field));
         Engine.Step(0.02f);
-        Assert.Contains(Engine.drawn, d => d.texture != null && d.texture.name == "red");
+        // Only the hit player's own screen turns red.
+        Assert.Single(Engine.drawn, d => d.texture != null && d.texture.name == "red");
         Run(1.1f);
         Assert.DoesNotContain(Engine.drawn, d => d.texture != null && d.texture.name == "red");
 
-        foreach (Component c in new[] { mine, other }) c.GetComponent<PhotonView>().RPC(rpc, PhotonTargets.All, 100, shooter);
+        // A second hit before the destroy takes effect scores nothing more.
+        foreach (Component c in new[] { mine, mine, other }) c.GetComponent<PhotonView>().RPC(rpc, PhotonTargets.All, 100, shooter);
         Engine.Step(0.02f);
         Assert.Equal(2, Get(scores, score.Substring(0, 1).ToLower() + score.Substring(1)));
         Assert.False(mine);
@@ -292,14 +294,22 @@ public class MultiplayerTests : EngineTest
         Assert.Contains(Engine.drawn, d => d.kind == "Label" && d.text.Contains("Chica: 1") && d.text.Contains("Deaths - Freddy: 1"));
     }
 
+    /// <summary>Keeps the states that the switch's view sends to other clients.</summary>
+    class SwitchRecorder : MonoBehaviour
+    {
+        public readonly System.Collections.Generic.List<string> received = new System.Collections.Generic.List<string>();
+        [RPC] public void TurnLightOn(string state) => received.Add(state);
+    }
+
     [Fact]
-    public void TheLightSwitchTogglesAndSendsOnlyTheOnState()
+    public void TheLightSwitchTogglesAndSendsBothStates()
     {
         GameObject cam = new GameObject("Camera") { tag = "MainCamera" };
         cam.AddComponent<Camera>();
         GameObject wall = Box("Switch", new Vector3(0, 0, 3), Vector3.one);
         wall.AddComponent<PhotonView>();
         lightswitch sw = wall.AddComponent<lightswitch>();
+        SwitchRecorder others = wall.AddComponent<SwitchRecorder>();
         sw.Light1 = new GameObject("Light1") { active = false };
         Engine.Step(0.02f);
 
@@ -307,6 +317,7 @@ public class MultiplayerTests : EngineTest
         Assert.True(sw.Light1.active);
         ClickGui(960, 540);
         Assert.False(sw.Light1.active);
+        Assert.Equal(new[] { "true", "false" }, others.received);
 
         sw.TurnLightOn("true");
         sw.TurnLightOn("maybe");

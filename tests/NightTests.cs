@@ -32,7 +32,8 @@ public class NightTests : EngineTest
         Functionality3 f = Night(out GameObject player);
         Run(310, 0.5f);
         Assert.True(Played(f, "bonscream") >= 1);
-        Assert.Equal(2, Played(f, "alarm"));
+        // Vent, AD and wire errors each alarm though none is fixed, then the fire.
+        Assert.Equal(4, Played(f, "alarm"));
         Assert.True(Vector3.Distance(new Vector3(-2.308f, 1.134f, -0.349f), player.transform.position) <= 0.2f);
         Assert.True(player.GetComponent<CameraShake>().enabled);
         Assert.All(new[] { f.finaltrigger, f.fireGO, f.scarybonnie, f.scaryfreddy, f.scarychica, f.scaryfoxy, f.scaryspringtrap, f.finalspringtrap, f.A, f.finalspringtrapbot },
@@ -41,6 +42,7 @@ public class NightTests : EngineTest
 
         f.SendMessage("FadeNextScene");
         Run(2.4f);
+        Assert.Contains(Engine.drawn, d => d.kind == "Texture" && d.rect.width == Screen.width && d.color.a == 1);
         Assert.Equal("", Application.loadedLevelName);
         Run(0.2f);
         Assert.Equal("2End", Application.loadedLevelName);

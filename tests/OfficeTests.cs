@@ -114,7 +114,7 @@ public class OfficeTests : EngineTest
     [InlineData(typeof(switchtonight4), "night4", 5)]
     [InlineData(typeof(toLoad), "Load", 1)]
     [InlineData(typeof(guii), "Menu 3D", 4)]
-    [InlineData(typeof(Wait), "online", 0)]
+    [InlineData(typeof(Wait), "online", 3)]
     [InlineData(typeof(ExitPortal), "MobileDemoJoystick", 0)]
     [InlineData(typeof(dk), "playground", 5)]
     [InlineData(typeof(backtolevel), "MobileDemoJoystick", 3)]
@@ -125,6 +125,7 @@ public class OfficeTests : EngineTest
         GameObject player = Box("Player", Vector3.zero, Vector3.one, "Player");
         player.AddComponent<switchtoend>().enabled = false;
         Box("Zone", Vector3.zero, Vector3.one * 2, trigger: true).AddComponent(script);
+        Engine.Step(0.02f);
         Input.SetMouse(true, Vector3.zero);
         if (wait > 0)
         {
@@ -189,8 +190,11 @@ public class OfficeTests : EngineTest
         Engine.Step(0.1f);
         Assert.Equal(2, Engine.drawn.Count(d => d.text == "100"));
         health.healthPoints = health2.healthPoints = -20;
+        health.redWindow = health2.redWindow = new Texture("red");
         Engine.Step(0.1f);
         Assert.Equal(2, Engine.drawn.Count(d => d.text == "0"));
+        Assert.Equal(2, Engine.drawn.Count(d => d.texture?.name == "red"));
+        Assert.Empty(Debug.logs);
     }
 
     [Fact]

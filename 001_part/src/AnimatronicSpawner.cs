@@ -37,7 +37,7 @@ public class AnimatronicSpawner : MonoBehaviour
 
     public Texture FoxyIcon;
 
-    public GUIStyle tStyle = new GUIStyle(GUI.skin.button);
+    public GUIStyle tStyle = new GUIStyle();
 
     public virtual void Start()
     {

@@ -24,10 +24,10 @@ public class BonnyHealth : Photon.MonoBehaviour
     public virtual void ApplyBonnieDamage(int damage, int shooterID)
     {
         bonnyhealth -= damage;
-        // Shows the red overlay for one second, counted down in OnGUI.
+        // Shows the red overlay for one second, counted down in Update.
         hitEffectTime = 1;
 
-        if (bonnyhealth <= 0)
+        if (bonnyhealth <= 0 && bonnyhealth + damage > 0)
         {
             if (shooterID == 1) GameObject.Find("Score").SendMessage("FreddyScore");
             if (shooterID == 2) GameObject.Find("Score").SendMessage("ChicaScore");
@@ -44,8 +44,7 @@ public class BonnyHealth : Photon.MonoBehaviour
         if (@photonView.isMine && gameObject.tag == "Bonnie")
         {
             GameObject.Find("Score").SendMessage("BonnieDeath");
-            ((AudioSource)RuntimeServices.Coerce(this.GetComponent(typeof(AudioSource)), typeof(AudioSource))).clip = scream;
-            ((AudioSource)RuntimeServices.Coerce(this.GetComponent(typeof(AudioSource)), typeof(AudioSource))).Play();
+            AudioSource.PlayClipAtPoint(scream, transform.position);
             PhotonNetwork.Instantiate("DEADBON", mySpawnSpot.transform.position, mySpawnSpot.transform.rotation, 0);
             PhotonNetwork.Destroy(gameObject);
         }
@@ -53,9 +52,8 @@ public class BonnyHealth : Photon.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        if (gameObject.tag == "Bonnie")
+        if (@photonView.isMine && gameObject.tag == "Bonnie")
         {
-            hitEffectTime -= Time.deltaTime;
             // The timer keeps falling below zero between hits; the next hit resets it to 1.
             if (hitEffectTime <= 0) return;
             GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), redWindow);
@@ -64,6 +62,7 @@ public class BonnyHealth : Photon.MonoBehaviour
 
     public virtual void Update()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
 }

@@ -16,7 +16,7 @@ public class ChicaHealth : Photon.MonoBehaviour
         chicahealth -= damage;
         hitEffectTime = 1f;
 
-        if(chicahealth <= 0){
+        if(chicahealth <= 0 && chicahealth + damage > 0){
 
             if (shooterID == 5){
                 GameObject.Find("Score").SendMessage("BonnieScore");
@@ -48,9 +48,8 @@ public class ChicaHealth : Photon.MonoBehaviour
     }
     public void OnGUI  ()
     {
-        if (gameObject.tag == "Chica")
+        if (photonView.isMine && gameObject.tag == "Chica")
         {
-            hitEffectTime -= Time.deltaTime;
             if(hitEffectTime <= 0)
 
             {}
@@ -62,6 +61,7 @@ public class ChicaHealth : Photon.MonoBehaviour
     }
     public void Update ()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
 }

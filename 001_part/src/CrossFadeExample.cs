@@ -10,7 +10,7 @@ public class CrossFadeExample : MonoBehaviour
     public float fadeTime = 2f;
     public float period = .7f;
 
-    public int nextActionTime = 0;
+    public float nextActionTime = 0;
 
     bool inProgress = false;
     bool swap = false;
@@ -19,9 +19,8 @@ public class CrossFadeExample : MonoBehaviour
     {
         if (Time.time > nextActionTime)
         {
-            // The int cast truncates, e.g. 1.1 + 0.7 gives 1. The next frame then passes the check
-            // again, so only inProgress limits how often DoFade starts.
-            nextActionTime = (int)(Time.time + period);StartCoroutine(DoFade());
+            // DoFade is started once every period; a start during a fade does nothing.
+            nextActionTime = Time.time + period;StartCoroutine(DoFade());
         }
     }
 

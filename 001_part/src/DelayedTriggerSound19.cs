@@ -7,10 +7,10 @@ public class DelayedTriggerSound19 : MonoBehaviour
 	{
 		if (!hasPlayed)
 		{
-			// hasPlayed is set after the wait, so entries during it also play.
+			// hasPlayed is set before the wait, so entries during it do not play again.
+			hasPlayed = true;
 			yield return new WaitForSeconds(19);
 			GetComponent<AudioSource>().PlayOneShot(Sound);
-			hasPlayed = true;
 		}
 	}
 	public virtual void Main()

@@ -18,9 +18,8 @@ public class FNAF2Health : MonoBehaviour {
 		if (healthPoints < 0) healthPoints = 0;
 		if (healthPoints > 100) healthPoints = 100;
 		if (healthPoints <= 0) {
-			GUI.DrawTexture (new Rect(0, 0, Screen.width, Screen.height), redWindow);
 			healthPoints = 0;
-			Die ();
+			if (!dead) Die ();
 		}
 	}
 	public virtual void Die () {
@@ -30,6 +29,7 @@ public class FNAF2Health : MonoBehaviour {
 	}
 	public virtual void OnGUI () {
 		GUI.skin = guiSkin;
+		if (healthPoints <= 0) GUI.DrawTexture (new Rect(0, 0, Screen.width, Screen.height), redWindow);
 		// F0 rounds to a whole number, so 42.6 displays as 43.
 		GUI.Label (new Rect(Screen.width * 0.862f, (float)Screen.height * 0f, Screen.width * 0.15f, (float)(Screen.height / 8)), (healthPoints.ToString("F0")));
 	}

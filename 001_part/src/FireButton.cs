@@ -40,6 +40,8 @@ public class FireButton : MonoBehaviour {
 		myScale = GetComponent<GUITexture>().pixelInset;
 		myScale.y = BottomTex;
 		GetComponent<GUITexture>().pixelInset = myScale;
+		// With no finger down the button shows as released.
+		if(Input.touchCount == 0) GetComponent<GUITexture>().texture=FireNot;
 		while(i < Input.touchCount){
 			touch = Input.GetTouch (i);
 			// There is no phase check, so CheckFireSemi is posted every frame a finger rests on

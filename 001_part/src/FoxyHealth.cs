@@ -14,7 +14,7 @@ public class FoxyHealth : Photon.MonoBehaviour
 
         foxhealth -= damage;
         hitEffectTime = 1f;
-        if(foxhealth <= 0){
+        if(foxhealth <= 0 && foxhealth + damage > 0){
             if (shooterID == 5){
                 GameObject.Find("Score").SendMessage("BonnieScore");
             }
@@ -41,9 +41,8 @@ public class FoxyHealth : Photon.MonoBehaviour
     }
     public void OnGUI  ()
     {
-        if (gameObject.tag == "Foxy")
+        if (photonView.isMine && gameObject.tag == "Foxy")
         {
-            hitEffectTime -= Time.deltaTime;
             if(hitEffectTime <= 0)
 
             {}
@@ -55,6 +54,7 @@ public class FoxyHealth : Photon.MonoBehaviour
     }
     public void Update ()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
 }

@@ -16,7 +16,7 @@ public class FreddyHealth : Photon.MonoBehaviour
 
 
         hitEffectTime = 1f;
-        if(freddyhealth <= 0){
+        if(freddyhealth <= 0 && freddyhealth + damage > 0){
             if (shooterID == 5){
                 GameObject.Find("Score").SendMessage("BonnieScore");
             }
@@ -49,9 +49,8 @@ public class FreddyHealth : Photon.MonoBehaviour
     }
     public void OnGUI  ()
     {
-        if (gameObject.tag == "Freddy")
+        if (photonView.isMine && gameObject.tag == "Freddy")
         {
-            hitEffectTime -= Time.deltaTime;
             if(hitEffectTime <= 0)
 
             {}
@@ -63,6 +62,7 @@ public class FreddyHealth : Photon.MonoBehaviour
     }
     public void Update ()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
 }

@@ -530,42 +530,29 @@ public class Functionality3 : MonoBehaviour
             // over it.
             GUI.DrawTexture(new Rect((float) Screen.width * 0.3f, (float) Screen.width * 0.1f, (float) Screen.width * 0.5f, (float) Screen.height * 0.5f), (Texture) this.getoutaliveTx);
         }
-        // The three error checks run in order, and each returns early once its alarm has been
-        // raised (flag at 1). While runonce is 1 this call stops here, so the AD and wire checks
-        // and the fade overlay below are not reached on that pass.
-        if (this.VentError)
+        // The three error checks run in order, and each is skipped once its alarm has been
+        // raised (flag at 1), so the other checks and the fade overlay below still run.
+        if (this.VentError && this.runonce != 1)
         {
             // runonce, runonce2 and runonce3 make the alarm sound, lights and red tint fire once
             // per raised error rather than on every OnGUI call. The matching fix coroutine sets
             // them back to 0 so a later raise alarms again.
-            if (this.runonce == 1)
-            {
-                return;
-            }
             this.warnlights.active = true;
             ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
             this.ventnotif.active = true;
             this.rend.material.color = Color.red;
             this.runonce = 1;
         }
-        if (this.ADError)
+        if (this.ADError && this.runonce2 != 1)
         {
-            if (this.runonce2 == 1)
-            {
-                return;
-            }
             this.warnlights.active = true;
             ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
             this.ADnotif.active = true;
             this.rend.material.color = Color.red;
             this.runonce2 = 1;
         }
-        if (this.WireError)
+        if (this.WireError && this.runonce3 != 1)
         {
-            if (this.runonce3 == 1)
-            {
-                return;
-            }
             this.warnlights.active = true;
             this.WireErrorGO.active = true;
             ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);

@@ -19,7 +19,7 @@ public class GFHealth : Photon.MonoBehaviour
 
 
         hitEffectTime = 1f;
-        if(gfhealth <= 0){
+        if(gfhealth <= 0 && gfhealth + damage > 0){
             if (shooterID == 5){
                 GameObject.Find("Score").SendMessage("BonnieScore");
             }
@@ -53,13 +53,13 @@ public class GFHealth : Photon.MonoBehaviour
     }
     public void Update ()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
     public void OnGUI  ()
     {
-        if (gameObject.tag == "Freddy")
+        if (photonView.isMine && gameObject.tag == "Freddy")
         {
-            hitEffectTime -= Time.deltaTime;
             if(hitEffectTime <= 0)
 
             {}

@@ -16,9 +16,8 @@ public class Health : UnityEngine.MonoBehaviour {
     if (!(this.healthPoints >= 0)) this.healthPoints = 0;
     if (!(this.healthPoints <= 100)) this.healthPoints = 100;
     if (!(this.healthPoints > 0)) {
-      UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.redWindow);
       this.healthPoints = 0;
-      this.Die();
+      if (!this.dead) this.Die();
     }
   }
   public void Die() {
@@ -28,6 +27,7 @@ public class Health : UnityEngine.MonoBehaviour {
   }
   public void OnGUI() {
     UnityEngine.GUI.skin = this.guiSkin;
+    if (!(this.healthPoints > 0)) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.redWindow);
     // Top-right label: starts at 86.2% of screen width, 15% wide, one eighth of the height tall;
     // F0 rounds, e.g. 42.6 shows as 43.
     UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width*.862f, UnityEngine.Screen.height*0, UnityEngine.Screen.width*.15f, UnityEngine.Screen.height/8), this.healthPoints.ToString("F0"));

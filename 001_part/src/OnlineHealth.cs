@@ -16,7 +16,7 @@ public class OnlineHealth : Photon.MonoBehaviour
     {  
         health -= damage;
         hitEffectTime = 1f;
-        if(health <= 0){
+        if(health <= 0 && health + damage > 0){
             if (shooterID == 5){
                 GameObject.Find("Score").SendMessage("BonnieScore");
             }
@@ -42,8 +42,7 @@ public class OnlineHealth : Photon.MonoBehaviour
     {
         if (photonView.isMine && gameObject.tag == "Player")
         {
-            GetComponent<AudioSource>().clip = scream;
-            GetComponent<AudioSource>().Play();
+            AudioSource.PlayClipAtPoint(scream, transform.position);
            PhotonNetwork.Instantiate("DEAD", Spot.transform.position, Spot.transform.rotation, 0);
             PhotonNetwork.Destroy(gameObject);
 
@@ -53,9 +52,8 @@ public class OnlineHealth : Photon.MonoBehaviour
     }
     public void OnGUI  ()
     {
-        if (gameObject.tag == "Player")
+        if (photonView.isMine && gameObject.tag == "Player")
         {
-            hitEffectTime -= Time.deltaTime;
             if(hitEffectTime <= 0)
 
             {}
@@ -67,6 +65,7 @@ public class OnlineHealth : Photon.MonoBehaviour
     }
     public void Update ()
     {
+        hitEffectTime -= Time.deltaTime;
         GameObject.Find("Canvas").SendMessageUpwards("Disablethishit");
     }
     public void Turnoffshoot(){

@@ -9,8 +9,8 @@ public class PlayerMovement : UnityEngine.MonoBehaviour {
   public void FixedUpdate() {
     // Pushes only while speed is below maxSpeed; the last push can carry it slightly past.
     if (!(this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude >= this.maxSpeed)) {
-      this.GetComponent<UnityEngine.Rigidbody>().AddForce(this.transform.rotation*UnityEngine.Vector3.forward);
-      this.GetComponent<UnityEngine.Rigidbody>().AddForce(this.transform.rotation*UnityEngine.Vector3.right);
+      this.GetComponent<UnityEngine.Rigidbody>().AddForce(this.transform.rotation*UnityEngine.Vector3.forward*this.force);
+      this.GetComponent<UnityEngine.Rigidbody>().AddForce(this.transform.rotation*UnityEngine.Vector3.right*this.force);
     }
   }
 }

@@ -4,9 +4,9 @@ using UnityEngine;
 [Serializable]
 public class Wait : MonoBehaviour
 {
-    public virtual void Main()
+    public virtual System.Collections.IEnumerator Main()
     {
-        new WaitForSeconds((float)3);
+        yield return new WaitForSeconds((float)3);
         // Sends this client to the scene named "online".
         Application.LoadLevel("online");
     }

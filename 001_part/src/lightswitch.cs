@@ -12,11 +12,12 @@ public class lightswitch : Photon.MonoBehaviour {
 		Light1.active=!Light1.active;
 		// Switches the light on / off.
 		if(Light1.active == flag){
-			// Only the on state is sent, and it is buffered so late joiners receive it. Turning
-			// off stays local.
+			// Both states are sent and buffered, so other players and late joiners end with the
+			// last one.
 			photonView.RPC("TurnLightOn",PhotonTargets.AllBuffered,new object[]{ "true" });
 		}else{
 			Light1.SetActive(false);
+			photonView.RPC("TurnLightOn",PhotonTargets.AllBuffered,new object[]{ "false" });
 		}	
 	}
 	// Message received from the server.

@@ -8,10 +8,10 @@ public class simplejump : MonoBehaviour
 
     public void OnGUI()
     {
-        // GUI.Button is true for a single frame, so each tap lifts the object by only one frame's
-        // worth of distance (Time.deltaTime units upward in world space).
+        // GUI.Button is true for a single frame, so each tap lifts the object by one unit upward
+        // in world space at once.
         if(GUI.Button(new Rect((Screen.width * 0.83f),(Screen.height * 0.87f),(Screen.width * 0.17f),Screen.height / 7.5f),"JUMP"))
-        transform.Translate(0,Time.deltaTime,0,Space.World);
+        transform.Translate(0,1,0,Space.World);
         
     }
 }

@@ -76,7 +76,7 @@ namespace UnityEngine
             Time.time = Time.deltaTime = 0; Time.frameCount = 0;
             Screen.width = 1920; Screen.height = 1080;
             Input.Reset();
-            GUI.color = Color.white; GUI.skin = new GUISkin();
+            GUI.Reset();
             Application.Reset();
             Debug.logs.Clear();
             Network.owned.Clear();
@@ -125,7 +125,9 @@ namespace UnityEngine
                 if (Ready(b))
                 {
                     GUILayout.Begin();
+                    GUI.inOnGUI = true;
                     Call(b, "OnGUI", null, false);
+                    GUI.inOnGUI = false;
                     Call(b, "OnDrawGizmos", null, false);
                 }
             Input.EndFrame();

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not the real one): the immediate-mode GUI, gizmos and screen.
 // Nothing is rendered: Label, DrawTexture, Button and Gizmos calls go to Engine.drawn, the
 // stand-in screen. GUI.Button is true in the OnGUI pass of a frame in which the mouse went down
-// inside its rect (GUI y runs down from the top).
+// inside its rect (GUI y runs down from the top). As in Unity, GUI calls outside OnGUI throw.
 using System;
 using System.Collections.Generic;
 
@@ -45,12 +45,30 @@ namespace UnityEngine
     {
         static GUISkin current = new GUISkin();
         /// <summary>Setting null gives back the default skin, as in Unity.</summary>
-        public static GUISkin skin { get => current; set => current = value ?? new GUISkin(); }
+        public static GUISkin skin { get { CheckOnGUI(); return current; } set { CheckOnGUI(); current = value ?? new GUISkin(); } }
         public static Color color = Color.white;
         public static int depth;
 
-        internal static void Record(string kind, Rect rect, string text, Texture texture) =>
+        /// <summary>True while the engine runs the OnGUI pass.</summary>
+        internal static bool inOnGUI;
+
+        /// <summary>As in Unity, the skin and the drawing calls throw outside OnGUI.</summary>
+        static void CheckOnGUI()
+        {
+            if (!inOnGUI) throw new ArgumentException("You can only call GUI functions from inside OnGUI.");
+        }
+
+        internal static void Reset()
+        {
+            color = Color.white;
+            current = new GUISkin();
+        }
+
+        internal static void Record(string kind, Rect rect, string text, Texture texture)
+        {
+            CheckOnGUI();
             Engine.drawn.Add(new Drawn { kind = kind, rect = rect, text = text, texture = texture, color = color, angle = GUIUtility.angle });
+        }
 
         internal static bool clickUsed;
 
