@@ -370,12 +370,12 @@ namespace BriveVia.AI.Pathfinding
         /// </summary>
         public List<PathKnot> checkKnot(PathKnot knot)
         {
-            // These distances are measured from the expanded knot, not from each neighbour, so all
-            // neighbours get the same start and target terms.
-            int distStartY = (int)Math.Round(Math.Abs(knot.position.z - start.z) / knotDistance);
-            int distStartX = (int)Math.Round(Math.Abs(knot.position.x - start.x) / knotDistance);
-            int distEndY = (int)Math.Round(Math.Abs(knot.position.z - target.z) / knotDistance);
-            int distEndX = (int)Math.Round(Math.Abs(knot.position.x - target.x) / knotDistance);
+            // These distances are measured from each neighbour's own position, so a step toward the
+            // target gets a lower value.
+            Func<Vector3, int> distStartY = p => (int)Math.Round(Math.Abs(p.z - start.z) / knotDistance);
+            Func<Vector3, int> distStartX = p => (int)Math.Round(Math.Abs(p.x - start.x) / knotDistance);
+            Func<Vector3, int> distEndY = p => (int)Math.Round(Math.Abs(p.z - target.z) / knotDistance);
+            Func<Vector3, int> distEndX = p => (int)Math.Round(Math.Abs(p.x - target.x) / knotDistance);
             Vector3 thisPos;
             PathKnot newWayp;
             List<PathKnot> wayps = new List<PathKnot>();
@@ -387,14 +387,13 @@ namespace BriveVia.AI.Pathfinding
             // NaN means no collider lies above or below this point.
             float elev = calcElevation(thisPos);
             thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, false);
+            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), false);
             // A NaN height means the neighbour is skipped. This happens only when onGroundOnly is
             // set and there is no ground.
             if (!float.IsNaN(thisPos.y))
             {
-                // The target test runs before canSetKnot, so knotThatFoundTarget may be set even
-                // if the neighbour is not queued.
-                if (foundTarget(newWayp, target))
+                // Only a neighbour that canSetKnot accepts can reach the target.
+                if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                 {
                     knotThatFoundTarget = newWayp;
                     newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -409,10 +408,10 @@ namespace BriveVia.AI.Pathfinding
             thisPos.z = thisPos.z - knotDistance;
             elev = calcElevation(thisPos);
             thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, false);
+            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), false);
             if (!float.IsNaN(thisPos.y))
             {
-                if (foundTarget(newWayp, target))
+                if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                 {
                     knotThatFoundTarget = newWayp;
                     newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -426,10 +425,10 @@ namespace BriveVia.AI.Pathfinding
             thisPos.x = thisPos.x + knotDistance;
             elev = calcElevation(thisPos);
             thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, false);
+            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), false);
             if (!float.IsNaN(thisPos.y))
             {
-                if (foundTarget(newWayp, target))
+                if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                 {
                     knotThatFoundTarget = newWayp;
                     newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -444,10 +443,10 @@ namespace BriveVia.AI.Pathfinding
             thisPos.x = thisPos.x - knotDistance;
             elev = calcElevation(thisPos);
             thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, false);
+            newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), false);
             if (!float.IsNaN(thisPos.y))
             {
-                if (foundTarget(newWayp, target))
+                if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                 {
                     knotThatFoundTarget = newWayp;
                     newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -467,10 +466,10 @@ namespace BriveVia.AI.Pathfinding
                 thisPos.z = thisPos.z - knotDistance;
                 elev = calcElevation(thisPos);
                 thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, true);
+                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), true);
                 if (!float.IsNaN(thisPos.y))
                 {
-                    if (foundTarget(newWayp, target))
+                    if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                     {
                         knotThatFoundTarget = newWayp;
                         newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -485,10 +484,10 @@ namespace BriveVia.AI.Pathfinding
                 thisPos.z = thisPos.z - knotDistance;
                 elev = calcElevation(thisPos);
                 thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, true);
+                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), true);
                 if (!float.IsNaN(thisPos.y))
                 {
-                    if (foundTarget(newWayp, target))
+                    if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                     {
                         knotThatFoundTarget = newWayp;
                         newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -503,10 +502,10 @@ namespace BriveVia.AI.Pathfinding
                 thisPos.z = thisPos.z + knotDistance;
                 elev = calcElevation(thisPos);
                 thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, true);
+                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), true);
                 if (!float.IsNaN(thisPos.y))
                 {
-                    if (foundTarget(newWayp, target))
+                    if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                     {
                         knotThatFoundTarget = newWayp;
                         newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
@@ -521,10 +520,10 @@ namespace BriveVia.AI.Pathfinding
                 thisPos.z = thisPos.z + knotDistance;
                 elev = calcElevation(thisPos);
                 thisPos.y = (float.IsNaN(elev) && !onGroundOnly) ? thisPos.y : elev; // Einstellung möglich, ob die Wegpunkte auf dem Boden gesetzt sein sollen, oder ob sie frei im Raum sind
-                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY + distStartX, distEndX + distEndY, true);
+                newWayp = new PathKnot(new List<PathKnot>(curBefore), thisPos, distStartY(thisPos) + distStartX(thisPos), distEndX(thisPos) + distEndY(thisPos), true);
                 if (!float.IsNaN(thisPos.y))
                 {
-                    if (foundTarget(newWayp, target))
+                    if (foundTarget(newWayp, target) && canSetKnot(knot.position, thisPos))
                     {
                         knotThatFoundTarget = newWayp;
                         newWayp.before.Add(newWayp); // wird zum Weg hinzugefügt, damit am Ende des Pfades das Ziel enthalten ist
