@@ -40,10 +40,8 @@ public class Functionality3 : MonoBehaviour
 
     public virtual IEnumerator Action()
     {
-        // a is always true, so each "== a" test is just a test of the flag being true.
-        bool a = true;
         yield return new WaitForSeconds(10f);
-        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.bonscream);
+        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.bonscream);
         yield return new WaitForSeconds(5f);
         if (!this.walkedby)
         {
@@ -58,31 +56,31 @@ public class Functionality3 : MonoBehaviour
         // to repair it: VentError is set at 20 s and checked at 27 s, a 7 s window. The fix
         // coroutines clear the flag at once, so a repair still inside its 3 s wait already counts
         // here.
-        if (this.VentError == a)
+        if (this.VentError)
         {
             // Nothing here keeps the location flags exclusive. If more than one is true, every
             // matching branch runs in turn, including its waits.
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.springtrap.active = true;
-                ((AI) ((AI) this.springtrap.GetComponent(typeof(AI)))).enabled = true;
+                ((AI) this.springtrap.GetComponent(typeof(AI))).enabled = true;
                 yield return new WaitForSeconds(5.5f);
                 this.springtrap.active = false;
                 yield return new WaitForSeconds(2f);
                 this.springtrap.active = true;
-                ((Animation) ((Animation) this.springtrap.GetComponent(typeof(Animation)))).Play("SpringTrapCrawl");
+                ((Animation) this.springtrap.GetComponent(typeof(Animation))).Play("SpringTrapCrawl");
                 yield return new WaitForSeconds(2.2f);
                 this.springtrap.active = false;
                 yield return new WaitForSeconds(2f);
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.A.active = true;
                 this.phantomMarionetteDistractor.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.A.active = true;
                 this.phantomMarionetteDistractor.active = true;
@@ -93,41 +91,41 @@ public class Functionality3 : MonoBehaviour
         this.A.active = true;
         this.phantomMarionetteDistractor.active = true;
         yield return new WaitForSeconds(5f);
-        if (this.ADError == a)
+        if (this.ADError)
         {
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.scarry.active = true;
                 yield return new WaitForSeconds(3f);
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.scarry.active = true;
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.bonscream);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.bonscream);
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.scarry.active = true;
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.bonscream);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.bonscream);
             }
         }
         else
         {
             this.phantomMarionetteDistractor.active = false;
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.foxtrigger.active = true;
                 this.springtrap.active = true;
                 yield return new WaitForSeconds(2f);
                 this.springtrap.active = false;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.VentError = true;
                 this.foxtrigger.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.VentError = true;
                 this.phantomMarionetteDistractor.active = true;
@@ -138,48 +136,48 @@ public class Functionality3 : MonoBehaviour
         this.VentError = true;
         this.phantomFoxyDistractor.active = true;
         yield return new WaitForSeconds(9f);
-        // walkedby is cleared here, so the check at 321 is false only if something sets it again
-        // in between.
+        // walkedby is cleared here, so the walkedby check after the second wire error finds it set
+        // only if something sets it again in between.
         this.walkedby = false;
-        if (this.VentError == a)
+        if (this.VentError)
         {
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.A.active = true;
                 this.phantomFreddy.active = true;
                 this.phantomFoxyDistractor.active = true;
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.bonscream);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.bonscream);
                 yield return new WaitForSeconds(8.5f);
                 this.phantomFreddy.active = false;
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.laugh);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.laugh);
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.laugh);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.laugh);
             }
         }
         else
         {
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
@@ -187,10 +185,10 @@ public class Functionality3 : MonoBehaviour
         }
         yield return new WaitForSeconds(10f);
         this.ADError = true;
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             yield return new WaitForSeconds(4f);
-            if (this.ADError == a)
+            if (this.ADError)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
@@ -198,22 +196,22 @@ public class Functionality3 : MonoBehaviour
         }
         yield return new WaitForSeconds(20f);
         this.ADError = true;
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             this.VentError = true;
             yield return new WaitForSeconds(4f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
                 this.phantomFreddy.active = true;
-                ((Animation) ((Animation) this.phantomFreddy.GetComponent(typeof(Animation)))).Play("PhantomFreddyWalk");
+                ((Animation) this.phantomFreddy.GetComponent(typeof(Animation))).Play("PhantomFreddyWalk");
                 yield return new WaitForSeconds(8f);
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 yield return new WaitForSeconds(11f);
-                if (this.ADError == a)
+                if (this.ADError)
                 {
                     this.A.active = true;
                     this.springtrapBot.active = true;
@@ -222,20 +220,20 @@ public class Functionality3 : MonoBehaviour
         }
         yield return new WaitForSeconds(20f);
         this.VentError = true;
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             yield return new WaitForSeconds(4f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
-                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.laugh);
+                ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.laugh);
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
         }
-        if (this.InHallway == a)
+        if (this.InHallway)
         {
             yield return new WaitForSeconds(10f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
@@ -245,10 +243,10 @@ public class Functionality3 : MonoBehaviour
         }
         // The else runs whenever the player is not in Hallway2, even when the InRoom or InHallway
         // block above has already run in this cycle.
-        if (this.InHallway2 == a)
+        if (this.InHallway2)
         {
             yield return new WaitForSeconds(15f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
                 this.phantomMarionetteDistractor.active = true;
                 yield return new WaitForSeconds(4f);
@@ -258,51 +256,51 @@ public class Functionality3 : MonoBehaviour
         }
         else
         {
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.A.active = true;
                 this.phantomMarionetteDistractor.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
             }
         }
-        // ADError was last set at 189 and is not set again before this check. Only a repair made
-        // since then avoids this outcome.
-        if (this.ADError == a)
+        // ADError was last set before the phantom Freddy check above and is not set again before
+        // this check. Only a repair made since then avoids this outcome.
+        if (this.ADError)
         {
-            if (this.InRoom == a)
+            if (this.InRoom)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway == a)
+            if (this.InHallway)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
-            if (this.InHallway2 == a)
+            if (this.InHallway2)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
         }
         yield return new WaitForSeconds(20f);
-        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.laugh);
+        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.laugh);
         yield return new WaitForSeconds(5f);
         this.WireError = true;
         yield return new WaitForSeconds(10f);
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             yield return new WaitForSeconds(17f);
-            if (this.WireError == a)
+            if (this.WireError)
             {
                 this.A.active = true;
                 this.phantomFoxyDistractor.active = true;
@@ -310,19 +308,19 @@ public class Functionality3 : MonoBehaviour
                 this.springtrapBot.active = true;
             }
         }
-        if (this.InHallway == a)
+        if (this.InHallway)
         {
             yield return new WaitForSeconds(12f);
-            if (this.WireError == a)
+            if (this.WireError)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
         }
-        if (this.InHallway2 == a)
+        if (this.InHallway2)
         {
             yield return new WaitForSeconds(10f);
-            if (this.WireError == a)
+            if (this.WireError)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
@@ -330,7 +328,7 @@ public class Functionality3 : MonoBehaviour
         }
         yield return new WaitForSeconds(10f);
         this.WireError = true;
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             yield return new WaitForSeconds(17f);
             if (!this.walkedby)
@@ -340,24 +338,24 @@ public class Functionality3 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(15f);
-        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.js);
+        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.js);
         yield return new WaitForSeconds(5f);
-        if (this.InRoom == a)
+        if (this.InRoom)
         {
             this.VentError = true;
             this.phantomFoxyDistractor.active = true;
             yield return new WaitForSeconds(7f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
             }
         }
-        if (this.InHallway == a)
+        if (this.InHallway)
         {
             this.VentError = true;
             yield return new WaitForSeconds(7.5f);
-            if (this.VentError == a)
+            if (this.VentError)
             {
                 this.A.active = true;
                 this.springtrapBot.active = true;
@@ -377,7 +375,7 @@ public class Functionality3 : MonoBehaviour
         this.finaltrigger.active = true;
         // Moves the player to a fixed spot before the shake and fire start.
         this.player.position = new Vector3(-2.308f, 1.134f, -0.349f);
-        ((CameraShake) ((CameraShake) this.player.GetComponent(typeof(CameraShake)))).enabled = true;
+        ((CameraShake) this.player.GetComponent(typeof(CameraShake))).enabled = true;
         // Toggling once a second blinks the get-out-alive image: shown, hidden, shown, then hidden
         // as the fire starts.
         this.getoutalive = true;
@@ -387,8 +385,8 @@ public class Functionality3 : MonoBehaviour
         this.getoutalive = true;
         yield return new WaitForSeconds(1f);
         this.getoutalive = false;
-        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
-        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.breathing);
+        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
+        ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.breathing);
         this.fireGO.active = true;
         this.scarybonnie.active = true;
         this.scaryfreddy.active = true;
@@ -416,7 +414,7 @@ public class Functionality3 : MonoBehaviour
             // playing before the click is played.
             this.audbox.active = false;
             this.audbox.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.comclick);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.comclick);
             this.waitbox.active = true;
             yield return new WaitForSeconds(3f);
             this.ventnotif.active = false;
@@ -439,7 +437,7 @@ public class Functionality3 : MonoBehaviour
         {
             this.audbox.active = false;
             this.audbox.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.comclick);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.comclick);
             this.waitbox.active = true;
             yield return new WaitForSeconds(3f);
             this.ADnotif.active = false;
@@ -465,7 +463,7 @@ public class Functionality3 : MonoBehaviour
             this.WireFixit.active = false;
             this.audbox.active = false;
             this.audbox.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.comclick);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.comclick);
             this.WireFixed.active = true;
             yield return new WaitForSeconds(3f);
             this.warnlights.active = false;
@@ -487,7 +485,7 @@ public class Functionality3 : MonoBehaviour
         if (this.VentError)
         {
             this.warnlights.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
             this.ventnotif.active = true;
             this.rend.material.color = Color.red;
         }
@@ -507,7 +505,7 @@ public class Functionality3 : MonoBehaviour
     {
         // BeginFade(1) makes the overlay fade toward opaque, and the scene loads only after the
         // returned wait.
-        float fadeTime = ((Functionality3) ((Functionality3) this.GetComponent(typeof(Functionality3)))).BeginFade(1);
+        float fadeTime = ((Functionality3) this.GetComponent(typeof(Functionality3))).BeginFade(1);
         yield return new WaitForSeconds(fadeTime);
         Application.LoadLevel("2End");
     }
@@ -516,19 +514,19 @@ public class Functionality3 : MonoBehaviour
     {
         if (this.pfjumpscare)
         {
-            GUI.DrawTexture(new Rect(0f, 0f, (float) Screen.width, (float) Screen.height), (Texture) this.pfreddy);
+            GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.pfreddy);
         }
         if (this.sixam)
         {
             // The y position and height are scaled from Screen.width and Screen.height
             // respectively, so the image sits lower on wide screens.
-            GUI.DrawTexture(new Rect((float) Screen.width * 0.3f, (float) Screen.width * 0.1f, (float) Screen.width * 0.5f, (float) Screen.height * 0.5f), (Texture) this.sixamTx);
+            GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.width * 0.1f, Screen.width * 0.5f, Screen.height * 0.5f), this.sixamTx);
         }
         if (this.getoutalive)
         {
             // Uses the same rectangle as the 6 AM image. If both flags are set, this one is drawn
             // over it.
-            GUI.DrawTexture(new Rect((float) Screen.width * 0.3f, (float) Screen.width * 0.1f, (float) Screen.width * 0.5f, (float) Screen.height * 0.5f), (Texture) this.getoutaliveTx);
+            GUI.DrawTexture(new Rect(Screen.width * 0.3f, Screen.width * 0.1f, Screen.width * 0.5f, Screen.height * 0.5f), this.getoutaliveTx);
         }
         // The three error checks run in order, and each is skipped once its alarm has been
         // raised (flag at 1), so the other checks and the fade overlay below still run.
@@ -538,7 +536,7 @@ public class Functionality3 : MonoBehaviour
             // per raised error rather than on every OnGUI call. The matching fix coroutine sets
             // them back to 0 so a later raise alarms again.
             this.warnlights.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
             this.ventnotif.active = true;
             this.rend.material.color = Color.red;
             this.runonce = 1;
@@ -546,7 +544,7 @@ public class Functionality3 : MonoBehaviour
         if (this.ADError && this.runonce2 != 1)
         {
             this.warnlights.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
             this.ADnotif.active = true;
             this.rend.material.color = Color.red;
             this.runonce2 = 1;
@@ -555,20 +553,20 @@ public class Functionality3 : MonoBehaviour
         {
             this.warnlights.active = true;
             this.WireErrorGO.active = true;
-            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot((AudioClip) this.alarm);
+            ((AudioSource) this.audbox.GetComponent(typeof(AudioSource))).PlayOneShot(this.alarm);
             this.wirenotif.active = true;
             this.rend.material.color = Color.red;
             this.runonce3 = 1;
         }
         // alpha moves by fadeDir * fadeSpeed per second and is clamped to 0..1, so at 2.5 a full
         // fade takes 0.4 s (1 / 2.5) whichever way it runs.
-        this.alpha += (((float) this.fadeDir) * this.fadeSpeed) * Time.deltaTime;
+        this.alpha += this.fadeDir * this.fadeSpeed * Time.deltaTime;
         this.alpha = Mathf.Clamp01(this.alpha);
         // Only alpha changes. The current GUI tint's rgb is kept, and the low drawDepth (-1000)
         // puts the overlay above other GUI.
         GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, this.alpha);
         GUI.depth = this.drawDepth;
-        GUI.DrawTexture(new Rect(0f, 0f, (float) Screen.width, (float) Screen.height), this.fadeOutTexture);
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.fadeOutTexture);
     }
 
     public bool InRoom;
