@@ -55,11 +55,11 @@ public class AnimatronicSpawner : MonoBehaviour
 
             // Each button is 10% of screen width and a fifth of its height at x = 45.5%. On
             // 1920x1080 that is 192x216 px at x 873.6. Screen.height / 5 is integer division.
-            if (GUI.Button(new Rect((float)(Screen.width) * (float)(0.455), (float)(Screen.height) * (float)(0.41), (float)(Screen.width) * (float)(0.1), (float)(Screen.height / 5)), Security)) Spawn();
-            if (GUI.Button(new Rect((float)(Screen.width) * (float)(0.455), (float)(Screen.height) * (float)(0.212), (float)(Screen.width) * (float)(0.1), (float)(Screen.height / 5)), Bear)) SpawnFreddy();
-            if (GUI.Button(new Rect((float)(Screen.width) * (float)(0.455), (float)(Screen.height) * (float)(0.605), (float)(Screen.width) * (float)(0.1), (float)(Screen.height / 5)), Chikn)) SpawnChica();
-            if (GUI.Button(new Rect((float)(Screen.width) * (float)(0.455), (float)(Screen.height) * (float)(0.017), (float)(Screen.width) * (float)(0.1), (float)(Screen.height / 5)), BonnieIcon)) SpawnBonnie();
-            if (GUI.Button(new Rect((float)(Screen.width) * (float)(0.455), (float)(Screen.height) * (float)(0.8), (float)(Screen.width) * (float)(0.1), (float)(Screen.height / 5)), FoxyIcon)) SpawnFox();
+            if (GUI.Button(new Rect(Screen.width * 0.455f, Screen.height * 0.41f, Screen.width * 0.1f, Screen.height / 5), Security)) Spawn();
+            if (GUI.Button(new Rect(Screen.width * 0.455f, Screen.height * 0.212f, Screen.width * 0.1f, Screen.height / 5), Bear)) SpawnFreddy();
+            if (GUI.Button(new Rect(Screen.width * 0.455f, Screen.height * 0.605f, Screen.width * 0.1f, Screen.height / 5), Chikn)) SpawnChica();
+            if (GUI.Button(new Rect(Screen.width * 0.455f, Screen.height * 0.017f, Screen.width * 0.1f, Screen.height / 5), BonnieIcon)) SpawnBonnie();
+            if (GUI.Button(new Rect(Screen.width * 0.455f, Screen.height * 0.8f, Screen.width * 0.1f, Screen.height / 5), FoxyIcon)) SpawnFox();
 
         }
         else if (myPlayer)
@@ -80,16 +80,16 @@ public class AnimatronicSpawner : MonoBehaviour
     /// The monster characters use fixed world points, not the pos list.
     /// </summary>
     public virtual void SpawnFreddy()
-        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(fredPrefab, new Vector3((float)(0.5), (float)0, (float)(-4)), transform.rotation, 0), typeof(GameObject));
+        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(fredPrefab, new Vector3(0.5f, 0, -4), transform.rotation, 0), typeof(GameObject));
 
     public virtual void SpawnChica()
-        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(chicaPrefab, new Vector3((float)(0.5), (float)0, -1.5f), transform.rotation, 0), typeof(GameObject));
+        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(chicaPrefab, new Vector3(0.5f, 0, -1.5f), transform.rotation, 0), typeof(GameObject));
 
     public virtual void SpawnBonnie()
-        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(bonniePrefab, new Vector3((float)1, (float)0, -1.5f), transform.rotation, 0), typeof(GameObject));
+        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(bonniePrefab, new Vector3(1, 0, -1.5f), transform.rotation, 0), typeof(GameObject));
 
     public virtual void SpawnFox()
-        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(foxyPrefab, new Vector3((float)(18.136), -6.71f, -12.15f), transform.rotation, 0), typeof(GameObject));
+        => myPlayer = (GameObject)RuntimeServices.Coerce(Network.Instantiate(foxyPrefab, new Vector3(18.136f, -6.71f, -12.15f), transform.rotation, 0), typeof(GameObject));
 
     /// <summary>
     /// Drops the leaving player's buffered RPCs and the objects it instantiated.

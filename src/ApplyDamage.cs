@@ -6,7 +6,7 @@ public class ApplyDamage : Photon.MonoBehaviour {
 	
 	public GameObject weaponAnim;
 	public AudioClip soundFire;
-	public int damage = (int)50f;
+	public int damage = 50;
 	public RaycastHit hit;
 	public GameObject part;
 	public Transform barrelend;
@@ -19,12 +19,8 @@ public class ApplyDamage : Photon.MonoBehaviour {
 		Vector3 fwd = gameObject.transform.TransformDirection (new Vector3(0f, 0f, 3f));
 		RaycastHit hit = new RaycastHit();
 		float distanceOfRay = 4f;
-		var source = this.transform.position;
 		if(Physics.Raycast(this.transform.position, fwd, out hit , distanceOfRay))
 		{
-			var position = hit.point;
-			var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
-			
 			if(hit.transform.tag == "Freddy")
 			{
 				PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof (PhotonView));

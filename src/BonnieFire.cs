@@ -9,7 +9,7 @@ public class BonnieFire : Photon.MonoBehaviour
 	public AudioClip soundFire;
 	
 	public GameObject netAnim;
-    public int damage = (int)50f;
+    public int damage = 50;
     public RaycastHit hit;
     public int shooterID = 5;
     public GameObject hitm;
@@ -18,16 +18,12 @@ public class BonnieFire : Photon.MonoBehaviour
         Vector3 fwd = gameObject.transform.TransformDirection(new Vector3(0f, 0f, 2f));
         RaycastHit hit = new RaycastHit();
         float distanceOfRay = 2f;
-        var source = this.transform.position;
         if (Physics.Raycast(this.transform.position, fwd, out hit, distanceOfRay))
         {
-            var position = hit.point;
-            var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
-
             if (hit.transform.tag == "Player")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, 5);
+                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -35,7 +31,7 @@ public class BonnieFire : Photon.MonoBehaviour
             if (hit.transform.tag == "Chica")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, 5);
+                pv.photonView.RPC("ApplyChicaDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -43,7 +39,7 @@ public class BonnieFire : Photon.MonoBehaviour
             if (hit.collider.tag == "Freddy")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, 5);
+                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -51,7 +47,7 @@ public class BonnieFire : Photon.MonoBehaviour
             if (hit.transform.tag == "Foxy")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, 5);
+                pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
             }

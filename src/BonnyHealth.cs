@@ -1,6 +1,5 @@
 using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -41,7 +40,7 @@ public class BonnyHealth : Photon.MonoBehaviour
     {
         // Only the owning client plays the scream, spawns the corpse and destroys the networked
         // object.
-        if (@photonView.isMine && gameObject.tag == "Bonnie")
+        if (photonView.isMine && gameObject.tag == "Bonnie")
         {
             GameObject.Find("Score").SendMessage("BonnieDeath");
             AudioSource.PlayClipAtPoint(scream, transform.position);
@@ -52,11 +51,11 @@ public class BonnyHealth : Photon.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        if (@photonView.isMine && gameObject.tag == "Bonnie")
+        if (photonView.isMine && gameObject.tag == "Bonnie")
         {
             // The timer keeps falling below zero between hits; the next hit resets it to 1.
             if (hitEffectTime <= 0) return;
-            GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), redWindow);
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), redWindow);
         }
     }
 

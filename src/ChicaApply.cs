@@ -9,7 +9,7 @@ public class ChicaApply : Photon.MonoBehaviour
 	public GameObject netAnim;
 	public AudioClip soundFire;
 
-    public int damage = (int)50f;
+    public int damage = 50;
     public RaycastHit hit;
     public int shooterID = 2;
     public GameObject hitm;
@@ -19,16 +19,12 @@ public class ChicaApply : Photon.MonoBehaviour
         Vector3 fwd = gameObject.transform.TransformDirection(new Vector3(0f, 0f, 2f));
         RaycastHit hit = new RaycastHit();
         float distanceOfRay = 300f;
-        var source = this.transform.position;
         if (Physics.Raycast(this.transform.position, fwd, out hit, distanceOfRay))
         {
-            var position = hit.point;
-            var rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
-
             if (hit.transform.tag == "Player")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, 2);
+                pv.photonView.RPC("ApplyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -36,7 +32,7 @@ public class ChicaApply : Photon.MonoBehaviour
             if (hit.transform.tag == "Freddy")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, 2);
+                pv.photonView.RPC("ApplyFreddyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -44,7 +40,7 @@ public class ChicaApply : Photon.MonoBehaviour
             if (hit.collider.tag == "Bonnie")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, 2);
+                pv.photonView.RPC("ApplyBonnieDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
 
@@ -53,7 +49,7 @@ public class ChicaApply : Photon.MonoBehaviour
             if (hit.transform.tag == "Foxy")
             {
                 PhotonView pv = (PhotonView)hit.collider.gameObject.GetComponent(typeof(PhotonView));
-                pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, 2);
+                pv.photonView.RPC("ApplyFoxyDamage", PhotonTargets.AllBuffered, damage, shooterID);
 				StartCoroutine (hitmarker ());
 
             }

@@ -31,7 +31,7 @@ public class FNAF2Health : MonoBehaviour {
 		GUI.skin = guiSkin;
 		if (healthPoints <= 0) GUI.DrawTexture (new Rect(0, 0, Screen.width, Screen.height), redWindow);
 		// F0 rounds to a whole number, so 42.6 displays as 43.
-		GUI.Label (new Rect(Screen.width * 0.862f, (float)Screen.height * 0f, Screen.width * 0.15f, (float)(Screen.height / 8)), (healthPoints.ToString("F0")));
+		GUI.Label (new Rect(Screen.width * 0.862f, Screen.height * 0f, Screen.width * 0.15f, Screen.height / 8), (healthPoints.ToString("F0")));
 	}
 	public virtual void Main () {
 	}

@@ -22,9 +22,8 @@ public class FlashLight : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool Found1 = true;
 		// Input is ignored until Igotflash has set abble.
-		if (Input.GetButtonUp("Flash") && abble == Found1)
+		if (Input.GetButtonUp("Flash") && abble)
 		{
 			if (is_on)
 			{
@@ -39,7 +38,7 @@ public class FlashLight : MonoBehaviour
 				linkedLight.GetComponent<Light>().intensity = baseIntensity;
 			}
 		}
-		if (Input.GetButtonUp("Drop_Flash") && abble == Found1)
+		if (Input.GetButtonUp("Drop_Flash") && abble)
 		{
 			DropFlash();
 		}
@@ -54,7 +53,7 @@ public class FlashLight : MonoBehaviour
 		// Colour greys toward black as power falls; alpha lags currentPower by one frame.
 		linkedLight.GetComponent<Light>().color = new Color(alpha / maxPower, alpha / maxPower, alpha / maxPower, alpha / maxPower);
 		alpha = currentPower;
-		if (is_on == Found1)
+		if (is_on)
 		{
 			if (currentPower > 0)
 			{

@@ -15,8 +15,7 @@ public class GUIAppear : MonoBehaviour {
 		if (Col.tag == "Player") guiShow = true;
 	}
 	public virtual void OnGUI () {
-		Boolean show = true;
-		if (guiShow == (show)) GUI.DrawTexture (new Rect(Screen.width / 4.5f, (float)(Screen.height / 4), (float)1024, (float)512), riddle);
+		if (guiShow) GUI.DrawTexture (new Rect(Screen.width / 4.5f, Screen.height / 4, 1024, 512), riddle);
 	}
 	public virtual void Awake () {
 		// The countdown starts at Awake, not on contact, so the object goes timeOut seconds (10 by

@@ -19,21 +19,21 @@ public class HomeScript : MonoBehaviour {
 		Touch touch;
 		// wid and heig divide the screen size: 1920 / 4 gives a 480-pixel-wide button, and a zero
 		// divisor gives infinity.
-		float width = (float)(Screen.width / wid);
+		float width = Screen.width / wid;
 		// Rect is a struct, so each field is edited on a copy and written back, or the change is
 		// lost.
 		Rect pixelInset = GetComponent<GUITexture>() .pixelInset;
 		pixelInset.width = width;
 		GetComponent<GUITexture>() .pixelInset = pixelInset;
-		float height = (float)(Screen.height / heig);
+		float height = Screen.height / heig;
 		pixelInset = GetComponent<GUITexture>() .pixelInset;
 		pixelInset.height = height;
 		GetComponent<GUITexture>() .pixelInset = pixelInset;
-		float x = (float)((Screen.width / 2) / posx);
+		float x = (Screen.width / 2) / posx;
 		pixelInset = GetComponent<GUITexture>() .pixelInset;
 		pixelInset.x = x;
 		GetComponent<GUITexture>() .pixelInset = pixelInset;
-		float y = (float)((Screen.height / 2) / posy);
+		float y = (Screen.height / 2) / posy;
 		pixelInset = GetComponent<GUITexture>() .pixelInset;
 		pixelInset.y = y;
 		GetComponent<GUITexture>() .pixelInset = pixelInset;

@@ -21,27 +21,26 @@ public class ObjectiveManager : MonoBehaviour {
 	/// and the earliest timer clears the flag.
 	/// </summary>
 	public virtual void OnGUI (){
-		var flag = true;
-		if(objective1 == flag){
+		if(objective1){
 			// Each texture covers the whole screen and they are drawn in flag order, so a later
 			// true flag hides an earlier one.
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture1);
 			StartCoroutine(objectivedis());
 		}	
-		if(objective2 == flag){
+		if(objective2){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture2);
 			StartCoroutine(objectivedis());
 		}	
-		if(objective3 == flag){
+		if(objective3){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture3);
 			StartCoroutine(objectivedis());
 		}	
-		if(objective4 == flag){
+		if(objective4){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture4);
 			StartCoroutine(objectiive4());
 			
 		}	
-		if(objective5 == flag){
+		if(objective5){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture5);
 			StartCoroutine(objectiive5());
 		}

@@ -21,7 +21,7 @@ public class PlayerDamage3 : UnityEngine.MonoBehaviour {
   private ScoreManager scoreManager;
   public void Start() {
     // Starting hitPoints becomes the cap; a fractional start such as 99.5 is truncated to 99.
-    this.maxHitPoints = ((int)(this.hitPoints));
+    this.maxHitPoints = (int)this.hitPoints;
     this.alpha = 0;
   }
   public void Update() {
@@ -61,20 +61,15 @@ public class PlayerDamage3 : UnityEngine.MonoBehaviour {
     }
     // Disables every script under this object, this one included. The coroutine keeps running
     // because the GameObject stays active.
-    UnityEngine.Component[] coms = ((UnityEngine.Component[])(this.GetComponentsInChildren(typeof(UnityEngine.MonoBehaviour))));
-    int index = 0;
-    UnityEngine.Component[] behaviours = ((UnityEngine.Component[])(coms));
-    int g = ((int)(behaviours.Length));
-    for(; index < g; index++) {
+    UnityEngine.Component[] behaviours = this.GetComponentsInChildren(typeof(UnityEngine.MonoBehaviour));
+    for(int index = 0; index < behaviours.Length; index++) {
       UnityEngine.MonoBehaviour obj = behaviours[index] as UnityEngine.MonoBehaviour;
       if (obj != null) {
         obj.enabled = false;
       }
     }
-    UnityEngine.Component[] gos = ((UnityEngine.Component[])(this.GetComponentsInChildren(typeof(UnityEngine.Renderer))));
-    int i = 0;
-    UnityEngine.Component[] renderers = ((UnityEngine.Component[])(gos));
-    for(int count = renderers.Length; i < count; ++i) {
+    UnityEngine.Component[] renderers = this.GetComponentsInChildren(typeof(UnityEngine.Renderer));
+    for(int i = 0; i < renderers.Length; ++i) {
       ((UnityEngine.Renderer)(renderers[i])).enabled = false;
     }
     UnityEngine.Object.Instantiate(this.deadReplacement, this.transform.position, this.transform.rotation);

@@ -6,7 +6,7 @@ public class Wait : MonoBehaviour
 {
     public virtual System.Collections.IEnumerator Main()
     {
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         // Sends this client to the scene named "online".
         Application.LoadLevel("online");
     }

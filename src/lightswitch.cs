@@ -8,10 +8,9 @@ public class lightswitch : Photon.MonoBehaviour {
 	public GameObject  Light1 ;
 	
 	public virtual void OnMouseDown (){
-		var flag = true;
 		Light1.active=!Light1.active;
 		// Switches the light on / off.
-		if(Light1.active == flag){
+		if(Light1.active){
 			// Both states are sent and buffered, so other players and late joiners end with the
 			// last one.
 			photonView.RPC("TurnLightOn",PhotonTargets.AllBuffered,new object[]{ "true" });

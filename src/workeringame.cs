@@ -1,6 +1,5 @@
 using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -13,7 +12,7 @@ public class workeringame : MonoBehaviour
         // Without a Photon connection this scene cannot spawn a player, so scene 0 is loaded
         // instead.
         if (!PhotonNetwork.connected) Application.LoadLevel(0);
-        else PhotonNetwork.Instantiate(((UnityEngine.Object)playerPrefab).name, transform.position, Quaternion.identity, 0);
+        else PhotonNetwork.Instantiate(playerPrefab.name, transform.position, Quaternion.identity, 0);
     }
 
     public virtual void OnGUI()
