@@ -47,8 +47,8 @@ public class FlashLight : MonoBehaviour
 		if (currentPower < maxPower / 4 && linkedLight.enabled)
 		{
 			float t = Time.time / duration * 2 * Mathf.PI;
-			float baseIntensity1 = Mathf.Cos(t) * 0.5f + baseIntensity;
-			linkedLight.GetComponent<Light>().intensity = baseIntensity1 + UnityEngine.Random.Range(0.1f, 1f);
+			float flickerBase = Mathf.Cos(t) * 0.5f + baseIntensity;
+			linkedLight.GetComponent<Light>().intensity = flickerBase + UnityEngine.Random.Range(0.1f, 1f);
 		}
 		// Colour greys toward black as power falls; alpha lags currentPower by one frame.
 		linkedLight.GetComponent<Light>().color = new Color(alpha / maxPower, alpha / maxPower, alpha / maxPower, alpha / maxPower);
@@ -92,10 +92,10 @@ public class FlashLight : MonoBehaviour
 		flash_off();
 		is_on = false;
 		abble = false;
-		Rigidbody Child;
-		Child = (Rigidbody)Instantiate(flashModel, dropPosition.transform.position, dropPosition.transform.rotation);
+		Rigidbody droppedFlash;
+		droppedFlash = (Rigidbody)Instantiate(flashModel, dropPosition.transform.position, dropPosition.transform.rotation);
 		// Thrown at 8 units per second along this object's forward axis.
-		Child.velocity = transform.TransformDirection(new Vector3(0, 0, 8));
+		droppedFlash.velocity = transform.TransformDirection(new Vector3(0, 0, 8));
 	}
 	public virtual void Main()
 	{

@@ -37,12 +37,12 @@ public class ObjectiveManager : MonoBehaviour {
 		}	
 		if(objective4){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture4);
-			StartCoroutine(objectiive4());
+			StartCoroutine(objective4dis());
 			
 		}	
 		if(objective5){
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture5);
-			StartCoroutine(objectiive5());
+			StartCoroutine(objective5dis());
 		}
 	}
 	
@@ -65,13 +65,13 @@ public class ObjectiveManager : MonoBehaviour {
 	}
 	
 	// Disable objective5 after waiting.
-	public virtual IEnumerator objectiive5() {
+	public virtual IEnumerator objective5dis() {
 		yield return new WaitForSeconds (2);
 		objective5 = false;
 	}	
 	
 	// Disable objective4 after waiting.
-	public virtual IEnumerator objectiive4() {
+	public virtual IEnumerator objective4dis() {
 		yield return new WaitForSeconds (2);
 		objective4 = false;
 	}	

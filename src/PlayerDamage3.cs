@@ -17,7 +17,7 @@ public class PlayerDamage3 : UnityEngine.MonoBehaviour {
   public UnityEngine.Texture damageTexture;
   private float time;
   private float alpha;
-  private bool callFunction;
+  private bool deathStarted;
   private ScoreManager scoreManager;
   public void Start() {
     // Starting hitPoints becomes the cap; a fractional start such as 99.5 is truncated to 99.
@@ -54,8 +54,8 @@ public class PlayerDamage3 : UnityEngine.MonoBehaviour {
   }
   public System.Collections.IEnumerator Die() {
     // Repeated lethal hits start the death sequence only once.
-    if (this.callFunction) yield break;
-    this.callFunction = true;
+    if (this.deathStarted) yield break;
+    this.deathStarted = true;
     if (this.die != null && this.deadReplacement != null) {
       UnityEngine.AudioSource.PlayClipAtPoint(this.die, this.transform.position);
     }

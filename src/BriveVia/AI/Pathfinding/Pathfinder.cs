@@ -171,7 +171,7 @@ namespace BriveVia.AI.Pathfinding
             int distStartY = (int)Math.Round(Math.Abs(target.z - start.z) / knotDistance);
             int distStartX = (int)Math.Round(Math.Abs(target.x - start.x) / knotDistance);
 
-            bool foundPats = false;
+            bool pathFound = false;
 
             // The start knot has no predecessors and costs nothing to reach, so its value is just
             // the step estimate to the target.
@@ -194,18 +194,18 @@ namespace BriveVia.AI.Pathfinding
                     // neighbours are left unqueued.
                     if (wayp.foundTarget)
                     {
-                        foundPats = true;
+                        pathFound = true;
                         break;
                     }
                 }
                 // Yields after each expansion, which spreads the search over frames.
                 yield return null;
-                if (foundPats)
+                if (pathFound)
                     break;
             }
             isCalculating = false;
             Pathinfo info = new Pathinfo();
-            info.foundPath = foundPats;
+            info.foundPath = pathFound;
             List<PathKnot> path;
             if (knotThatFoundTarget == null)
             {
