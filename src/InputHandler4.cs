@@ -6,7 +6,7 @@ public class InputHandler4 : MonoBehaviour
 		if (Input.GetMouseButton(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hitInfo = default(RaycastHit);
+			RaycastHit hitInfo;
 			if (Physics.Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity))
 			{
 				// Only objects with Door4 respond, and GetMouseButton is true every held frame, so
